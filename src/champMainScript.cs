@@ -64,6 +64,7 @@ public class champMainScript : MonoBehaviour {
 			// a second tap only keeps it open.
 			if (tempTouch.phase == TouchPhase.Began && continueChamp.HitTest(tempTouch.position)&& (!isDialogBox))
 			{	
+				PlayerPrefs.SetInt("isChampionship",1);
 				Application.LoadLevel("garage");		
 					
 			}	
@@ -86,6 +87,7 @@ public class champMainScript : MonoBehaviour {
 				PlayerPrefs.SetInt("playerRaceProgress",0);
 				//reset division
 				PlayerPrefs.SetString("division","c");
+				PlayerPrefs.SetInt("isChampionship",1);
 				
 				Application.LoadLevel("selectDivision");
 			}

@@ -75,6 +75,7 @@ public class mainMenuScript : MonoBehaviour {
 			
 			if (tempTouch.phase == TouchPhase.Began && quickRaceButton.HitTest(tempTouch.position))
 			{
+				PlayerPrefs.SetInt("isChampionship",0);
 				Application.LoadLevel("garage");
 			}						
 			

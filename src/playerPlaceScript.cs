@@ -129,6 +129,7 @@ public class playerPlaceScript : MonoBehaviour {
 					
 					// After 10 championship races, a score of 25 or more promotes c→b→a and
 					// unlocks that division. In "a" nothing changes, and progress stays at 10.
+					// A score under 25 resets score and progress to 0 and the division to "c".
 					if(PlayerPrefs.GetInt("playerRaceProgress")==10 && PlayerPrefs.GetInt("playerScore")>24)
 					{						
 						if(PlayerPrefs.GetString("division")=="c")
@@ -142,7 +143,7 @@ public class playerPlaceScript : MonoBehaviour {
 							PlayerPrefs.SetInt("isLockedDivA",0);
 						}						
 					}
-					else if(PlayerPrefs.GetInt("playerRaceProgress")==10 && PlayerPrefs.GetInt("playerScore")<24)
+					else if(PlayerPrefs.GetInt("playerRaceProgress")==10 && PlayerPrefs.GetInt("playerScore")<25)
 					{						
 						PlayerPrefs.SetInt("playerScore",0);
 						PlayerPrefs.SetInt("playerRaceProgress",0);					

@@ -42,7 +42,7 @@ private float emitSize = 0;
 
 				SkidMesh();
 			}
-		}else{
+		}else if(Mathf.Abs(CorrespondingGroundHit.sidewaysSlip) <= 1.5f){
 						SlipPrefab.particleEmitter.maxSize = 0;
 		}
 	}
