@@ -1,0 +1,155 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class CarTests : Play {
+	static void Spin (CarControl car, float rpm) {
+		foreach (WheelCollider wheel in car.wColDrive)
+			wheel.rpm = rpm;
+	}
+
+	[Fact]
+	public void DrivingTakesTheAxesTouchZonesAndAutoGas () {
+		PlayerPrefs.SetInt ("gas", 1);
+		Type ("scene race", "axis Vertical 0.5", "axis Horizontal 1", "frames 2");
+		CarControl car = Get<CarControl> ("car0");
+		Assert.Equal (0.5f, car.inputTorque);
+		Assert.Equal (40, car.wColSteer[0].steerAngle);
+		Assert.Equal (0, car.wColDrive[0].brakeTorque);
+		Type ("tap 100 100");
+		Assert.Equal (-1, car.inputSteer);
+		Type ("tap 400 100");
+		Assert.Equal (1, car.inputSteer);
+		Type ("tap 1200 300");
+		Assert.Equal (-1, car.inputTorque);
+		PlayerPrefs.SetInt ("gas", 0);
+		Type ("scene race", "axis Vertical 0", "frames 1");
+		Assert.Equal (1, Get<CarControl> ("car0").inputTorque);
+	}
+
+	[Fact]
+	public void GearsShiftUpAboveMaxAndDownBelowMinEngineRpm () {
+		Type ("scene race", "frames 1");
+		CarControl car = Get<CarControl> ("car0");
+		Spin (car, 5100 / car.gearRatio[0]);
+		Type ("frames 1");
+		Assert.Equal (1, car.currentGear);
+		Spin (car, 2800 / car.gearRatio[1]);
+		Type ("frames 60");
+		Assert.Equal (0, car.currentGear);
+	}
+
+	[Fact]
+	public void InputAgainstTheTravelBrakes () {
+		PlayerPrefs.SetInt ("gas", 1);
+		Type ("scene race", "axis Vertical -1", "frames 1");
+		CarControl car = Get<CarControl> ("car0");
+		Spin (car, 300);
+		Type ("frames 2");
+		Assert.All (car.wColAll, wheel => Assert.Equal (car.maxBrake, wheel.brakeTorque));
+		Assert.Equal (0, car.wColDrive[0].motorTorque);
+		Type ("axis Vertical 1", "frames 2");
+		Assert.All (car.wColAll, wheel => Assert.Equal (0, wheel.brakeTorque));
+	}
+
+	[Fact]
+	public void SteeringNarrowsWithSpeedDownToMinSteer () {
+		Type ("scene race", "frames 1");
+		CarControl car = Get<CarControl> ("car0");
+		Spin (car, 60 / 0.15072f);
+		Type ("frames 1");
+		Assert.Equal (20, car.steer, 2);
+		Spin (car, 150 / 0.15072f);
+		Type ("frames 1");
+		Assert.Equal (car.minSteer, car.steer);
+	}
+
+	[Fact]
+	public void AnOpponentSteersToItsWaypointAndReversesWhenStuck () {
+		Type ("scene race", "frames 1");
+		CarControl opponent = Get<CarControl> ("car2");
+		Assert.True (opponent.inputSteer > 0);
+		Assert.Equal (1, opponent.inputTorque);
+		Type ("frames 110");
+		Assert.True (opponent.isRear);
+		Assert.Equal (-1, opponent.inputTorque);
+		Assert.True (opponent.inputSteer < 0);
+	}
+
+	[Fact]
+	public void OnlyTheCurrentWaypointCountsAndWrappingCountsALap () {
+		Type ("scene race", "trigger car4 waypoint2");
+		CarControl opponent = Get<CarControl> ("car4");
+		Assert.Equal (0, opponent.currentWaypoint);
+		Type ("trigger car4 waypoint1");
+		Assert.Equal (1, opponent.currentWaypoint);
+		Assert.Equal ("4", Get<GUIText> ("playerPlace").text);
+		Finish ("car4");
+		Assert.Equal (1, opponent.lap);
+		Assert.Equal (0, opponent.currentWaypoint);
+	}
+
+	[Fact]
+	public void DamagePickupsNitroSmokeAndHealthBars () {
+		PlayerPrefs.SetInt ("Nitro_0", 3);
+		Type ("scene race", "frames 10");
+		CarControl car = Get<CarControl> ("car0");
+		Collide ("car0", 5, new Vector3 (0, 0, 0));
+		Type ("trigger rocket(Clone) car0");
+		Assert.Equal (880, car.hitPoints);
+		Assert.Equal (24, Get<GUITexture> ("healthBarColor").pixelInset.width);
+		Assert.Equal (4, GUI.drawn.Count (d => d.StartsWith ("box Bar")));
+		Type ("trigger car0 HP");
+		Assert.Equal (1000, car.hitPoints);
+		Type ("frames 50", "trigger car0 CO2");
+		Assert.Equal (6, car.CO2);
+		Type ("hold 950 100 2");
+		Assert.Equal (5, car.inputTorque);
+		Assert.True (car.CO2 < 6);
+		car.hitPoints = 150;
+		Type ("frames 1");
+		Assert.True (car.smoke.activeSelf);
+		Assert.False (car.fire.activeSelf);
+	}
+
+	[Fact]
+	public void HitPointsStayUnderTheUpgradedMaximumAndASecondPickupWithinASecondIsIgnored () {
+		PlayerPrefs.SetInt ("HP_0", 1);
+		PlayerPrefs.SetInt ("Nitro_0", 2);
+		Type ("scene race", "frames 1");
+		CarControl car = Get<CarControl> ("car0");
+		Collide ("car0", 5, new Vector3 (0, 0, 12));
+		Assert.Equal (1000, car.hitPoints);
+		Type ("trigger car0 HP", "trigger car0 CO2");
+		Assert.Equal (1100, car.hitPoints);
+		Assert.Equal (0, car.CO2);
+		Type ("frames 50", "trigger car0 CO2");
+		Assert.Equal (4, car.CO2);
+	}
+
+	[Fact]
+	public void ASlowOrLowCollisionDoesNoDamage () {
+		Type ("scene race", "frames 1");
+		Collide ("car0", 2, new Vector3 (0, 0, 0));
+		Collide ("car0", 5, new Vector3 (0, -0.4f, 0));
+		Assert.Equal (1000, Get<CarControl> ("car0").hitPoints);
+		Assert.Null (GameObject.Find ("sparks(Clone)"));
+	}
+
+	[Fact]
+	public void EscapeOrHoldingPausePausesAndPlayOrExitResumes () {
+		Type ("scene race", "frames 1", "key escape");
+		Assert.Equal (0, Time.timeScale);
+		Assert.Equal (640, Get<GUITexture> ("pausedMenu").pixelInset.width);
+		Type ("key escape");
+		Assert.Equal (1, Time.timeScale);
+		Type ("hold 1200 680 2");
+		Assert.Equal (0, Time.timeScale);
+		Type ("tap 800 260");
+		Assert.Equal (1, Time.timeScale);
+		Type ("hold 1200 680 2", "tap 450 260");
+		Assert.Equal (1, Time.timeScale);
+		Assert.Equal ("garage", Application.loadedLevelName);
+		Assert.Equal (3, printed.ToString ().Split ("ad: interstitial shown").Length - 1);
+	}
+}
