@@ -102,14 +102,19 @@ public static class Example {
 
 	// Each object gets OnTriggerEnter with the other's collider, then one frame runs.
 	static void Trigger (string first, string second) {
-		GameObject a = GameObject.Find (first), b = GameObject.Find (second);
+		Collider a = Touchable (first), b = Touchable (second);
 		if (!a || !b) {
-			Console.WriteLine ("no object " + (a ? second : first));
+			Console.WriteLine ("no object with a collider named " + (a ? second : first));
 			return;
 		}
-		a.SendMessage ("OnTriggerEnter", b.GetComponent<Collider> ());
-		b.SendMessage ("OnTriggerEnter", a.GetComponent<Collider> ());
+		a.gameObject.SendMessage ("OnTriggerEnter", b);
+		b.gameObject.SendMessage ("OnTriggerEnter", a);
 		Engine.Frame ();
+	}
+
+	static Collider Touchable (string name) {
+		GameObject named = GameObject.Find (name);
+		return named ? named.GetComponent<Collider> () : null;
 	}
 
 	static void ShowScreen () {

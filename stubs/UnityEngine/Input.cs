@@ -10,7 +10,7 @@ namespace UnityEngine {
 		public static int sleepTimeout;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Stationary }
 
 	public enum KeyCode { Escape }
 
