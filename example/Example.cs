@@ -9,7 +9,7 @@ public static class Example {
 	// Each command with the count of words it takes.
 	static readonly Dictionary<string, int> commands = new Dictionary<string, int> {
 		{ "scene", 1 }, { "tap", 2 }, { "hold", 3 }, { "key", 1 }, { "axis", 2 }, { "trigger", 2 },
-		{ "frames", 1 }, { "pref", 2 }, { "prefs", 0 }, { "screen", 0 },
+		{ "collide", 3 }, { "wheels", 4 }, { "frames", 1 }, { "pref", 2 }, { "prefs", 0 }, { "screen", 0 },
 	};
 
 	public static void Main () {
@@ -70,7 +70,17 @@ public static class Example {
 			Input.axes[words[1]] = Number (words[2]);
 			break;
 		case "trigger":
-			Trigger (words[1], words[2]);
+			Touch (words[1], words[2], "OnTriggerEnter", (other, self) => other);
+			break;
+		case "collide":
+			float speed = Number (words[3]);
+			Touch (words[1], words[2], "OnCollisionEnter", (other, self) => new Collision {
+				relativeVelocity = new Vector3 (0, 0, speed),
+				contacts = new[] { new ContactPoint { point = (other.transform.position + self.transform.position) / 2 } },
+			});
+			break;
+		case "wheels":
+			Wheels (words[1], Number (words[2]), Number (words[3]), Number (words[4]));
 			break;
 		case "frames":
 			for (int i = (int)Number (words[1]); i > 0; i--)
@@ -100,21 +110,35 @@ public static class Example {
 		Input.touches = new Touch[0];
 	}
 
-	// Each object gets OnTriggerEnter with the other's collider, then one frame runs.
-	static void Trigger (string first, string second) {
+	// Each object gets the message with what sent makes of the other's collider and its own, then one frame runs.
+	static void Touch (string first, string second, string message, Func<Collider, Collider, object> sent) {
 		Collider a = Touchable (first), b = Touchable (second);
 		if (!a || !b) {
 			Console.WriteLine ("no object with a collider named " + (a ? second : first));
 			return;
 		}
-		a.gameObject.SendMessage ("OnTriggerEnter", b);
-		b.gameObject.SendMessage ("OnTriggerEnter", a);
+		a.gameObject.SendMessage (message, sent (b, a));
+		b.gameObject.SendMessage (message, sent (a, b));
 		Engine.Frame ();
 	}
 
 	static Collider Touchable (string name) {
 		GameObject named = GameObject.Find (name);
 		return named ? named.GetComponent<Collider> () : null;
+	}
+
+	// Every wheel of the car turns at rpm and slips so on the ground, until set again.
+	static void Wheels (string name, float rpm, float forward, float sideways) {
+		GameObject named = GameObject.Find (name);
+		CarControl car = named ? named.GetComponent<CarControl> () : null;
+		if (!car) {
+			Console.WriteLine ("no car named " + name);
+			return;
+		}
+		foreach (WheelCollider wheel in car.wColAll) {
+			wheel.rpm = rpm;
+			wheel.groundHit = new WheelHit { forwardSlip = forward, sidewaysSlip = sideways };
+		}
 	}
 
 	static void ShowScreen () {
@@ -127,6 +151,9 @@ public static class Example {
 				Console.WriteLine ("texture " + shown.name + " " + texture.GetScreenRect ());
 			if (text)
 				Console.WriteLine ("text " + shown.name + ": " + text.text);
+			ParticleEmitter particles = shown.GetComponent<ParticleEmitter> ();
+			if (particles && particles.maxSize > 0)
+				Console.WriteLine ("particles " + shown.name + " " + particles.maxSize);
 		}
 		foreach (string drawn in GUI.drawn)
 			Console.WriteLine (drawn);

@@ -149,7 +149,7 @@ public static class Scenes {
 			car.wColDrive = new[] { car.wColAll[2], car.wColAll[3] };
 			wheelSlip slip = car.wColAll[2].gameObject.AddComponent<wheelSlip> ();
 			slip.CorrespondingCollider = car.wColAll[2];
-			slip.SlipPrefab = Engine.Prefab (name + " wheel smoke");
+			slip.SlipPrefab = new GameObject (name + " wheel smoke");
 			slip.SlipPrefab.AddComponent<ParticleEmitter> ();
 
 			tankGunRay gun = car.gameObject.AddComponent<tankGunRay> ();

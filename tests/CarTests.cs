@@ -3,11 +3,6 @@ using UnityEngine;
 using Xunit;
 
 public class CarTests : Play {
-	static void Spin (CarControl car, float rpm) {
-		foreach (WheelCollider wheel in car.wColDrive)
-			wheel.rpm = rpm;
-	}
-
 	[Fact]
 	public void DrivingTakesTheAxesTouchZonesAndAutoGas () {
 		PlayerPrefs.SetInt ("gas", 1);
@@ -31,11 +26,9 @@ public class CarTests : Play {
 	public void GearsShiftUpAboveMaxAndDownBelowMinEngineRpm () {
 		Type ("scene race", "frames 1");
 		CarControl car = Get<CarControl> ("car0");
-		Spin (car, 5100 / car.gearRatio[0]);
-		Type ("frames 1");
+		Type ("wheels car0 1187 0 0", "frames 1");
 		Assert.Equal (1, car.currentGear);
-		Spin (car, 2800 / car.gearRatio[1]);
-		Type ("frames 60");
+		Type ("wheels car0 1037 0 0", "frames 60");
 		Assert.Equal (0, car.currentGear);
 	}
 
@@ -44,8 +37,7 @@ public class CarTests : Play {
 		PlayerPrefs.SetInt ("gas", 1);
 		Type ("scene race", "axis Vertical -1", "frames 1");
 		CarControl car = Get<CarControl> ("car0");
-		Spin (car, 300);
-		Type ("frames 2");
+		Type ("wheels car0 300 0 0", "frames 2");
 		Assert.All (car.wColAll, wheel => Assert.Equal (car.maxBrake, wheel.brakeTorque));
 		Assert.Equal (0, car.wColDrive[0].motorTorque);
 		Type ("axis Vertical 1", "frames 2");
@@ -56,11 +48,9 @@ public class CarTests : Play {
 	public void SteeringNarrowsWithSpeedDownToMinSteer () {
 		Type ("scene race", "frames 1");
 		CarControl car = Get<CarControl> ("car0");
-		Spin (car, 60 / 0.15072f);
-		Type ("frames 1");
+		Type ("wheels car0 398 0 0", "frames 1");
 		Assert.Equal (20, car.steer, 2);
-		Spin (car, 150 / 0.15072f);
-		Type ("frames 1");
+		Type ("wheels car0 1000 0 0", "frames 1");
 		Assert.Equal (car.minSteer, car.steer);
 	}
 
@@ -94,10 +84,9 @@ public class CarTests : Play {
 		PlayerPrefs.SetInt ("Nitro_0", 3);
 		Type ("scene race", "frames 10");
 		CarControl car = Get<CarControl> ("car0");
-		Collide ("car0", 5, new Vector3 (0, 0, 0));
-		Type ("trigger rocket(Clone) car0");
-		Assert.Equal (880, car.hitPoints);
-		Assert.Equal (24, Get<GUITexture> ("healthBarColor").pixelInset.width);
+		Type ("collide car0 car1 5", "trigger rocket(Clone) car0");
+		Assert.Equal (830, car.hitPoints);
+		Assert.Equal (34, Get<GUITexture> ("healthBarColor").pixelInset.width);
 		Assert.Equal (4, GUI.drawn.Count (d => d.StartsWith ("box Bar")));
 		Type ("trigger car0 HP");
 		Assert.Equal (1000, car.hitPoints);
@@ -118,8 +107,8 @@ public class CarTests : Play {
 		PlayerPrefs.SetInt ("Nitro_0", 2);
 		Type ("scene race", "frames 1");
 		CarControl car = Get<CarControl> ("car0");
-		Collide ("car0", 5, new Vector3 (0, 0, 12));
-		Assert.Equal (1000, car.hitPoints);
+		Type ("collide car0 car1 5");
+		Assert.Equal (1030, car.hitPoints);
 		Type ("trigger car0 HP", "trigger car0 CO2");
 		Assert.Equal (1100, car.hitPoints);
 		Assert.Equal (0, car.CO2);
@@ -129,9 +118,9 @@ public class CarTests : Play {
 
 	[Fact]
 	public void ASlowOrLowCollisionDoesNoDamage () {
-		Type ("scene race", "frames 1");
-		Collide ("car0", 2, new Vector3 (0, 0, 0));
-		Collide ("car0", 5, new Vector3 (0, -0.4f, 0));
+		Type ("scene race", "frames 1", "collide car0 HP 2");
+		Get<Transform> ("car0").position = new Vector3 (0, 0.8f, 0);
+		Type ("collide car0 HP 5");
 		Assert.Equal (1000, Get<CarControl> ("car0").hitPoints);
 		Assert.Null (GameObject.Find ("sparks(Clone)"));
 	}

@@ -32,8 +32,4 @@ public abstract class Play {
 		for (int i = 1; i <= 4; i++)
 			Type ("trigger " + car + " waypoint" + i);
 	}
-
-	protected static void Collide (string car, float speed, Vector3 point) {
-		GameObject.Find (car).SendMessage ("OnCollisionEnter", new Collision { relativeVelocity = new Vector3 (speed, 0, 0), contacts = new[] { new ContactPoint { point = point } } });
-	}
 }

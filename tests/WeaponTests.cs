@@ -68,14 +68,11 @@ public class WeaponTests : Play {
 		Type ("scene race", "frames 1");
 		WheelCollider wheel = Get<WheelCollider> ("car0 wheel2");
 		ParticleEmitter smoke = wheel.GetComponent<wheelSlip> ().SlipPrefab.particleEmitter;
-		wheel.groundHit.sidewaysSlip = 3;
-		Type ("frames 1");
+		Type ("wheels car0 0 0 3", "frames 1");
 		Assert.Equal (1.5f, smoke.maxSize);
-		wheel.groundHit = new WheelHit { forwardSlip = -4 };
-		Type ("frames 1");
+		Type ("wheels car0 0 -4 0", "frames 1");
 		Assert.Equal (2, smoke.maxSize);
-		wheel.groundHit = new WheelHit { forwardSlip = 1.5f, sidewaysSlip = 1.5f };
-		Type ("frames 1");
+		Type ("wheels car0 0 1.5 1.5", "frames 1");
 		Assert.Equal (0, smoke.maxSize);
 	}
 }
