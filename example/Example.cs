@@ -112,7 +112,7 @@ public static class Example {
 
 	// Each object gets the message with what sent makes of the other's collider and its own, then one frame runs.
 	static void Touch (string first, string second, string message, Func<Collider, Collider, object> sent) {
-		Collider a = Touchable (first), b = Touchable (second);
+		Collider a = Named<Collider> (first), b = Named<Collider> (second);
 		if (!a || !b) {
 			Console.WriteLine ("no object with a collider named " + (a ? second : first));
 			return;
@@ -122,15 +122,15 @@ public static class Example {
 		Engine.Frame ();
 	}
 
-	static Collider Touchable (string name) {
+	// The T of the active object of that name, else null.
+	static T Named<T> (string name) where T : Component {
 		GameObject named = GameObject.Find (name);
-		return named ? named.GetComponent<Collider> () : null;
+		return named ? named.GetComponent<T> () : null;
 	}
 
 	// Every wheel of the car turns at rpm and slips so on the ground, until set again.
 	static void Wheels (string name, float rpm, float forward, float sideways) {
-		GameObject named = GameObject.Find (name);
-		CarControl car = named ? named.GetComponent<CarControl> () : null;
+		CarControl car = Named<CarControl> (name);
 		if (!car) {
 			Console.WriteLine ("no car named " + name);
 			return;
