@@ -110,18 +110,20 @@ public class CarControl : MonoBehaviour {
 		private float DamagL;
 		private float HPL;
 		private int gas;
+		private Rect buttonUpInset;
 		public GUIStyle TextInfo;
 		void Start ()
 		{
 		
-			hpPost = hitPoints;
-			// Upgrade levels are read per car index; a key that was never saved yields 0, so an
-			// unupgraded car keeps 1000 hit points and gets no nitro from pickups.
+			// Upgrade levels are read per car index, but the damage level is the player's car's, as
+			// the player's shots use it; a key that was never saved yields 0, so an unupgraded car
+			// keeps 1000 hit points and gets no nitro from pickups.
 			HPL = PlayerPrefs.GetFloat ("HP_" + carIndex);
 			NitroL = PlayerPrefs.GetFloat ("Nitro_" + carIndex);
-			DamagL = PlayerPrefs.GetFloat ("Damag_" + carIndex);
+			DamagL = PlayerPrefs.GetFloat ("Damag_" + PlayerPrefs.GetInt ("carIndex"));
 			gas = PlayerPrefs.GetInt ("gas");
 			hitPoints = 1000f + HPL * 100f;
+			hpPost = hitPoints;
 			TextInfo.fontSize = Screen.width / 30;
 			
 
@@ -156,6 +158,7 @@ public class CarControl : MonoBehaviour {
 				if( gas == 0 ){
 					buttonUp.pixelInset = new Rect(0,0,0,0);
 				}
+				buttonUpInset = buttonUp.pixelInset;
 				buttonDown.pixelInset = new Rect(Screen.width/2.6f, -Screen.height/6, Screen.width/10, Screen.width/10);
 				buttonLeft.pixelInset = new Rect(-Screen.width/2 + Screen.width/20, -Screen.height/2 + Screen.width/40, Screen.width/7, Screen.width/7);
 				buttonRight.pixelInset = new Rect(-Screen.width/2 + Screen.width/20 + Screen.width/7, -Screen.height/2 + Screen.width/40, Screen.width/7, Screen.width/7);
@@ -193,8 +196,6 @@ public class CarControl : MonoBehaviour {
 			// distance, e.g. lap 2, waypoint 3, 40 m left gives 20030000 - 40 = 20029960; this
 			// holds while a track has under 1000 waypoints and distances stay under 10000.
 			resultTelemetria = lap * 10000000 + currentWaypoint * 10000 - waypointDistance;
-			// hpPost is captured before the upgrade bonus is applied, so for upgraded cars this
-			// ratio can exceed 1 and the opponent bar widens past 50 pixels.
 			HealthBarLen = hitPoints / hpPost;
 			if(hitPoints >= HIT){
 				hitPoints = HIT;
@@ -340,6 +341,7 @@ public class CarControl : MonoBehaviour {
 						pauseExitButton.pixelInset = new Rect(Screen.width/2, Screen.height/2, 0, 0);
 						
 						
+						buttonUp.pixelInset = buttonUpInset;
 						buttonDown.pixelInset = new Rect(Screen.width/2.6f, -Screen.height/6, Screen.width/10, Screen.width/10);
 						buttonLeft.pixelInset = new Rect(-Screen.width/2 + Screen.width/20, -Screen.height/2 + Screen.width/40, Screen.width/7, Screen.width/7);
 						buttonRight.pixelInset = new Rect(-Screen.width/2 + Screen.width/20 + Screen.width/7, -Screen.height/2 + Screen.width/40, Screen.width/7, Screen.width/7);
@@ -443,7 +445,7 @@ public class CarControl : MonoBehaviour {
 				// further.
 				hitPoints = -1;
 			}
-			if (hitPoints < 200){
+			else if (hitPoints < 200){
 				smoke.SetActive(true);
 			}
 		}		
@@ -593,6 +595,7 @@ public class CarControl : MonoBehaviour {
 									pauseExitButton.pixelInset = new Rect (Screen.width / 2, Screen.height / 2, 0, 0);
 									
 																
+									buttonUp.pixelInset = buttonUpInset;
 									buttonDown.pixelInset = new Rect (Screen.width / 2.6f, -Screen.height / 6, Screen.width / 10, Screen.width / 10);
 									buttonLeft.pixelInset = new Rect (-Screen.width / 2 + Screen.width / 20, -Screen.height / 2 + Screen.width / 40, Screen.width / 7, Screen.width / 7);
 									buttonRight.pixelInset = new Rect (-Screen.width / 2 + Screen.width / 20 + Screen.width / 7, -Screen.height / 2 + Screen.width / 40, Screen.width / 7, Screen.width / 7);

@@ -128,7 +128,8 @@ public class playerPlaceScript : MonoBehaviour {
 					AdmobAd.Instance().ShowInterstitialAd();
 					
 					// After 10 championship races, a score of 25 or more promotes c→b→a and
-					// unlocks that division. In "a" nothing changes, and progress stays at 10.
+					// unlocks that division; in "a" the division stays. Either way score and
+					// progress go back to 0 for the next season.
 					// A score under 25 resets score and progress to 0 and the division to "c".
 					if(PlayerPrefs.GetInt("playerRaceProgress")==10 && PlayerPrefs.GetInt("playerScore")>24)
 					{						
@@ -142,6 +143,8 @@ public class playerPlaceScript : MonoBehaviour {
 							PlayerPrefs.SetString("division","a");
 							PlayerPrefs.SetInt("isLockedDivA",0);
 						}						
+						PlayerPrefs.SetInt("playerScore",0);
+						PlayerPrefs.SetInt("playerRaceProgress",0);
 					}
 					else if(PlayerPrefs.GetInt("playerRaceProgress")==10 && PlayerPrefs.GetInt("playerScore")<25)
 					{						

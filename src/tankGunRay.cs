@@ -40,11 +40,12 @@ public int CarIndex;
 	
 	// Update is called once per frame
 	void Update () {
+		// Each frame decides afresh: no ray hit, or no touch, leaves the gun silent.
+		fireGun = false;
 
 		if(!human){
 			// The ray starts just below the muzzle and reaches 30 units. Since RaycastAll gives
-			// hits in no set order, whichever hit comes last decides fireGun, and no hits leaves
-			// it unchanged.
+			// hits in no set order, whichever hit comes last decides fireGun.
 			hits = Physics.RaycastAll(pointBulletsL.transform.position + Vector3.down /1.8f, transform.forward, 30);
 			
 			for (int i = 0; i < hits.Length; i++) {

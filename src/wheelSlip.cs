@@ -30,7 +30,7 @@ private float emitSize = 0;
 			if(SlipPrefab){
                 SlipPrefab.particleEmitter.maxSize = emitSize / 2;
 			}
-		}else{
+		}else if(SlipPrefab){
             SlipPrefab.particleEmitter.maxSize = 0;
 		}
 		
@@ -42,7 +42,7 @@ private float emitSize = 0;
 
 				SkidMesh();
 			}
-		}else if(Mathf.Abs(CorrespondingGroundHit.sidewaysSlip) <= 1.5f){
+		}else if(SlipPrefab && Mathf.Abs(CorrespondingGroundHit.sidewaysSlip) <= 1.5f){
 						SlipPrefab.particleEmitter.maxSize = 0;
 		}
 	}

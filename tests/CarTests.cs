@@ -82,10 +82,12 @@ public class CarTests : Play {
 	[Fact]
 	public void DamagePickupsNitroSmokeAndHealthBars () {
 		PlayerPrefs.SetInt ("Nitro_0", 3);
+		PlayerPrefs.SetInt ("Damag_0", 2);
 		Type ("scene race", "frames 10");
 		CarControl car = Get<CarControl> ("car0");
-		Type ("collide car0 car1 5", "trigger rocket(Clone) car0");
+		Type ("collide car0 car1 5", "trigger rocket(Clone) car0", "hold 1200 100 1", "trigger car2 bolt(Clone)");
 		Assert.Equal (830, car.hitPoints);
+		Assert.Equal (987, Get<CarControl> ("car2").hitPoints);
 		Assert.Equal (34, Get<GUITexture> ("healthBarColor").pixelInset.width);
 		Assert.Equal (4, GUI.drawn.Count (d => d.StartsWith ("box Bar")));
 		Type ("trigger car0 HP");

@@ -76,10 +76,10 @@ public class RaceTests : Play {
 	}
 
 	[Theory]
-	[InlineData ("c", 25, "b", 25, 10)]
-	[InlineData ("b", 25, "a", 25, 10)]
-	[InlineData ("b", 24, "c", 0, 0)]
-	public void AfterTenRaces25PromotesAnd24Resets (string division, int score, string after, int scoreAfter, int progressAfter) {
+	[InlineData ("c", 25, "b")]
+	[InlineData ("b", 25, "a")]
+	[InlineData ("b", 24, "c")]
+	public void AfterTenRaces25PromotesAnd24ResetsAndANewSeasonStarts (string division, int score, string after) {
 		PlayerPrefs.SetInt ("isChampionship", 1);
 		PlayerPrefs.SetString ("division", division);
 		PlayerPrefs.SetInt ("playerScore", score - 3);
@@ -88,8 +88,8 @@ public class RaceTests : Play {
 		Finish ("car0");
 		Type ("tap 640 360");
 		Assert.Equal (after, PlayerPrefs.GetString ("division"));
-		Assert.Equal (scoreAfter, Pref ("playerScore"));
-		Assert.Equal (progressAfter, Pref ("playerRaceProgress"));
+		Assert.Equal (0, Pref ("playerScore"));
+		Assert.Equal (0, Pref ("playerRaceProgress"));
 		Assert.Equal (after != "c", PlayerPrefs.HasKey ("isLockedDiv" + after.ToUpper ()));
 	}
 }

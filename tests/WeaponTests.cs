@@ -13,9 +13,14 @@ public class WeaponTests : Play {
 		Assert.Equal (4, gun.ammunitionGun);
 		Type ("frames 3");
 		Assert.Equal (3, gun.ammunitionGun);
+		Get<Transform> ("car0").position = new Vector3 (50, 0, 0);
+		Type ("frames 110");
+		Assert.Equal (3, gun.ammunitionGun);
 		Type ("hold 1200 100 1");
 		Assert.Equal (4, Get<tankGunRay> ("car0").ammunitionGun);
 		Assert.True (GameObject.Find ("bolt(Clone)"));
+		Type ("frames 110");
+		Assert.Equal (4, Get<tankGunRay> ("car0").ammunitionGun);
 	}
 
 	[Fact]
