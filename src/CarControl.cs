@@ -96,19 +96,19 @@ public class CarControl : MonoBehaviour {
 		public float stopCount = 2f;
 		private float rearTime;
 		public float rearCount = 1f;
-		private float HIT;
+		private float maxHitPoints;
 		public float CO2;
-		private bool prov;
-		private float tim;
+		private bool pickupTaken;
+		private float pickupTimer;
 		private float HealthBarLen;
 		
 		public GUISkin mySkin;
 		public int width;
 		public int height;
-		private float hpPost;
-		private float NitroL;
-		private float DamagL;
-		private float HPL;
+		private float startHitPoints;
+		private float nitroLevel;
+		private float damageLevel;
+		private float hpLevel;
 		private int gas;
 		private Rect buttonUpInset;
 		public GUIStyle TextInfo;
@@ -118,12 +118,12 @@ public class CarControl : MonoBehaviour {
 			// Upgrade levels are read per car index, but the damage level is the player's car's, as
 			// the player's shots use it; a key that was never saved yields 0, so an unupgraded car
 			// keeps 1000 hit points and gets no nitro from pickups.
-			HPL = PlayerPrefs.GetFloat ("HP_" + carIndex);
-			NitroL = PlayerPrefs.GetFloat ("Nitro_" + carIndex);
-			DamagL = PlayerPrefs.GetFloat ("Damag_" + PlayerPrefs.GetInt ("carIndex"));
+			hpLevel = PlayerPrefs.GetFloat ("HP_" + carIndex);
+			nitroLevel = PlayerPrefs.GetFloat ("Nitro_" + carIndex);
+			damageLevel = PlayerPrefs.GetFloat ("Damag_" + PlayerPrefs.GetInt ("carIndex"));
 			gas = PlayerPrefs.GetInt ("gas");
-			hitPoints = 1000f + HPL * 100f;
-			hpPost = hitPoints;
+			hitPoints = 1000f + hpLevel * 100f;
+			startHitPoints = hitPoints;
 			TextInfo.fontSize = Screen.width / 30;
 			
 
@@ -184,9 +184,9 @@ public class CarControl : MonoBehaviour {
 				// picked as a starting target.
 				currentWaypoint = Random.Range (0, target.Length - 1);
 			}
-			// HIT keeps the upgraded maximum; Update clamps hitPoints to it, so pickups cannot
-			// overheal.
-			HIT = hitPoints;
+			// maxHitPoints keeps the upgraded maximum; Update clamps hitPoints to it, so pickups
+			// cannot overheal.
+			maxHitPoints = hitPoints;
 		}
 		private void Update(){
 			PauseMenu ();
@@ -196,18 +196,18 @@ public class CarControl : MonoBehaviour {
 			// distance, e.g. lap 2, waypoint 3, 40 m left gives 20030000 - 40 = 20029960; this
 			// holds while a track has under 1000 waypoints and distances stay under 10000.
 			resultTelemetria = lap * 10000000 + currentWaypoint * 10000 - waypointDistance;
-			HealthBarLen = hitPoints / hpPost;
-			if(hitPoints >= HIT){
-				hitPoints = HIT;
+			HealthBarLen = hitPoints / startHitPoints;
+			if(hitPoints >= maxHitPoints){
+				hitPoints = maxHitPoints;
 			}
 			
 			
 			
 			
-			if (tim > 0) {
-				tim -= Time.deltaTime;
-				if (tim <= 0) {
-					prov = false;
+			if (pickupTimer > 0) {
+				pickupTimer -= Time.deltaTime;
+				if (pickupTimer <= 0) {
+					pickupTaken = false;
 				}
 			}
 			if (human == true) {
@@ -257,14 +257,14 @@ public class CarControl : MonoBehaviour {
 				}
 				// The bar width is derived from hit points with the upgrade bonus removed, e.g.
 				// 600 HP without upgrades gives 200 - 120 = 80 pixels.
-				healthBarColor.pixelInset  = new Rect(Screen.width/2 - 380, Screen.height/2 - 50, Mathf.Round(200f-  (hitPoints -(100f* HPL))/5f ), 30);
+				healthBarColor.pixelInset  = new Rect(Screen.width/2 - 380, Screen.height/2 - 50, Mathf.Round(200f-  (hitPoints -(100f* hpLevel))/5f ), 30);
 
 			}
 		}
 		void OnGUI() {
 			
 			GUI.skin = mySkin;
-			Vector3 g = Camera.main.WorldToScreenPoint(this.gameObject.transform.position);
+			Vector3 screenPos = Camera.main.WorldToScreenPoint(this.gameObject.transform.position);
 			
 			Vector3 relativePos = Camera.main.transform.InverseTransformPoint( transform.position );
 			
@@ -276,12 +276,12 @@ public class CarControl : MonoBehaviour {
 			if (human == false ) {
 				if ( relativePos.z > 0){
 					
-					Rect bar= new Rect(g.x-width, Screen.height - g.y-height, 50, 5);
+					Rect bar= new Rect(screenPos.x-width, Screen.height - screenPos.y-height, 50, 5);
 					
 					
 					
 					
-					GUI.Box( new Rect(g.x-width, Screen.height - g.y-height, 50*HealthBarLen, 6), " ", GUI.skin.GetStyle("fon"));
+					GUI.Box( new Rect(screenPos.x-width, Screen.height - screenPos.y-height, 50*HealthBarLen, 6), " ", GUI.skin.GetStyle("fon"));
 					GUI.Box ( bar, " ", GUI.skin.GetStyle("Bar"));
 				}
 				
@@ -355,24 +355,24 @@ public class CarControl : MonoBehaviour {
 		}
 		void OnTriggerEnter(Collider col) {
 
-			// prov with tim blocks a second pickup for one second, so overlapping triggers grant
-			// only one.
-			if (col.tag == "HP" && !prov) {
+			// pickupTaken with pickupTimer blocks a second pickup for one second, so overlapping
+			// triggers grant only one.
+			if (col.tag == "HP" && !pickupTaken) {
 				hitPoints += 300;
-				prov = true;
-				tim = 1;
+				pickupTaken = true;
+				pickupTimer = 1;
 			}
-			if (col.tag == "CO2" && !prov) {
-				CO2 += NitroL*2f;
-				prov = true;
-				tim = 1;
+			if (col.tag == "CO2" && !pickupTaken) {
+				CO2 += nitroLevel*2f;
+				pickupTaken = true;
+				pickupTimer = 1;
 			}
 			if (col.tag == "bolt"){
 				if(human == true){
 				hitPoints -= 10;
 				}
 				if(human == false){
-					hitPoints -= 10f + 1.5f*DamagL ;
+					hitPoints -= 10f + 1.5f*damageLevel ;
 				}
 			}
 			if (col.tag == "boltTank"){
@@ -380,7 +380,7 @@ public class CarControl : MonoBehaviour {
 					hitPoints -= 100;
 				}
 				if(human == false){
-					hitPoints -= 100 + 10*DamagL;
+					hitPoints -= 100 + 10*damageLevel;
 				}
 			}
 

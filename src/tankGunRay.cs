@@ -16,8 +16,8 @@ public int CarIndex;
 	
 	float RateFire = 0.15f;
 
-	float tim;
-	bool prov;
+	float pickupTimer;
+	bool pickupTaken;
 
 	Vector2 Acc;
 
@@ -120,22 +120,22 @@ public int CarIndex;
 						}
 				}
 						
-		if(tim > 0){
-			tim -= Time.deltaTime;
+		if(pickupTimer > 0){
+			pickupTimer -= Time.deltaTime;
 
-			if(tim <= 0){
-				prov = false;
+			if(pickupTimer <= 0){
+				pickupTaken = false;
 			}
 		}
 	}
 	void OnGUI(){
 	}
 	void OnTriggerEnter (Collider col){
-		// prov blocks pickups for 1 second, so a crate that triggers twice adds 5 only once.
-		if(	col.tag == "ammunition" && !prov){
+		// pickupTaken blocks pickups for 1 second, so a crate that triggers twice adds 5 only once.
+		if(	col.tag == "ammunition" && !pickupTaken){
 			ammunitionGun += 5;
-			prov = true;
-			tim = 1;
+			pickupTaken = true;
+			pickupTimer = 1;
 		}
 	}
 }
