@@ -163,9 +163,9 @@ public class CarControl : MonoBehaviour {
 				buttonLeft.pixelInset = new Rect(-Screen.width/2 + Screen.width/20, -Screen.height/2 + Screen.width/40, Screen.width/7, Screen.width/7);
 				buttonRight.pixelInset = new Rect(-Screen.width/2 + Screen.width/20 + Screen.width/7, -Screen.height/2 + Screen.width/40, Screen.width/7, Screen.width/7);
 				buttonPause.pixelInset = new Rect(Screen.width/2 - 100, Screen.height/2 - 60, 50, 50);
-				Vector3 tmp = (healthBar).transform.position;
+				Vector3 tmp = healthBar.transform.position;
 				tmp.z = -1;
-				(healthBar).transform.position = tmp;
+				healthBar.transform.position = tmp;
 				healthBar.pixelInset = new Rect(Screen.width/2 - 400, Screen.height/2 - 60, 290, 50);
 				healthBarColor.pixelInset = new Rect(Screen.width/2 - 380, Screen.height/2 - 50, 1, 30);
 				pausedMenu.pixelInset = new Rect(Screen.width/2, Screen.height/2, 0, 0);
@@ -233,7 +233,6 @@ public class CarControl : MonoBehaviour {
 					buttonNitro.pixelInset = new Rect(Screen.width/2 - Screen.width/7 - Screen.width/6, -Screen.height/2 + Screen.width/35 , Screen.width/7.5f, Screen.width/7.5f);
 					if (	Application.platform == RuntimePlatform.Android) {
 						for (int i=0; i< Input.touchCount; i++) {
-							Touch touch = Input.touches [i];
 							Acc = Input.GetTouch (i).position;
 							
 							// While this zone is held, nitro sets torque input to 5 and drains CO2
@@ -264,7 +263,7 @@ public class CarControl : MonoBehaviour {
 		void OnGUI() {
 			
 			GUI.skin = mySkin;
-			Vector3 screenPos = Camera.main.WorldToScreenPoint(this.gameObject.transform.position);
+			Vector3 screenPos = Camera.main.WorldToScreenPoint(transform.position);
 			
 			Vector3 relativePos = Camera.main.transform.InverseTransformPoint( transform.position );
 			
@@ -312,9 +311,9 @@ public class CarControl : MonoBehaviour {
 					
 					if (isPaused == false) {
 						Time.timeScale = 0f;
-						Vector3 temp = (pausedMenu).transform.position;
+						Vector3 temp = pausedMenu.transform.position;
 						temp.z = -1;
-						(pausedMenu).transform.position = temp;
+						pausedMenu.transform.position = temp;
 						
 						pausedMenu.pixelInset = new Rect(-Screen.width/4, -Screen.height/4, Screen.width/2, Screen.height/2);
 						pausePlayButton.pixelInset = new Rect(Screen.width/5 - Screen.width/7, -Screen.height/5, Screen.width/7, Screen.height/7);
@@ -425,7 +424,7 @@ public class CarControl : MonoBehaviour {
 					hitPoints -= Mathf.Abs (contPointCoord.z - 2) * 10;
 					//ADD BURST
 					
-					GameObject theExplosion1 = Instantiate(sparks, point, transform.rotation) as GameObject;
+					Instantiate(sparks, point, transform.rotation);
 					
 				}
 			}
@@ -565,9 +564,9 @@ public class CarControl : MonoBehaviour {
 								// button does not pause.
 								if (touch.phase == TouchPhase.Stationary && buttonPause.HitTest (touch.position) && (isPaused == false)) {
 									Time.timeScale = 0f;
-									Vector3 temp = (pausedMenu).transform.position;
+									Vector3 temp = pausedMenu.transform.position;
 									temp.z = -1;
-									(pausedMenu).transform.position = temp;
+									pausedMenu.transform.position = temp;
 									pausedMenu.pixelInset = new Rect (-Screen.width / 4, -Screen.height / 4, Screen.width / 2, Screen.height / 2);
 									pausePlayButton.pixelInset = new Rect (Screen.width / 5 - Screen.width / 7, -Screen.height / 5, Screen.width / 7, Screen.height / 7);
 									pauseExitButton.pixelInset = new Rect (-Screen.width / 5, -Screen.height / 5, Screen.width / 7, Screen.height / 7);

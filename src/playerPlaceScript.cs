@@ -43,21 +43,21 @@ public class playerPlaceScript : MonoBehaviour {
 	for (int i =0;i<cars.Length;i++)
 	{	
 		// When several cars are flagged human, the last one wins.
-		if(cars[i].gameObject.GetComponent<CarControl>().human)
+		if(cars[i].GetComponent<CarControl>().human)
 		{
 			humanCar = i;			
 		}
 		
 		// Cars are frozen until the countdown reaches zero.
-		cars[i].gameObject.rigidbody.isKinematic = true;
+		cars[i].rigidbody.isKinematic = true;
 	}
 		//playerPlace
 		playerPlace.pixelOffset = new Vector2(Screen.width/3.3f,Screen.height/3.069f);
-		playerPlace.fontSize =(int) Screen.height/6;
+		playerPlace.fontSize = Screen.height/6;
 		
 		//playerLap
 		playerLap.pixelOffset = new Vector2(Screen.width/2.9f,Screen.height/5);
-		playerLap.fontSize =(int) Screen.height/7;
+		playerLap.fontSize = Screen.height/7;
 		
 		textInfo.fontSize = Screen.width/30;
 		text.fontSize = Screen.width/33;
@@ -161,9 +161,9 @@ public class playerPlaceScript : MonoBehaviour {
 		}
 	}
 		
-		playerLap.text = (cars[humanCar].GetComponent<CarControl>().lap +1).ToString()+"";
+		playerLap.text = (cars[humanCar].GetComponent<CarControl>().lap +1).ToString();
 		
-		playerPlace.text = humanPlace.ToString()+"";
+		playerPlace.text = humanPlace.ToString();
 		
 		// Countdown from a rounded level time, e.g. 2.6 s → 5-3 = 2. The "GO!!!" branch repeats
 		// every frame while the value is 0, about 4.5–5.5 s.
@@ -179,7 +179,7 @@ public class playerPlaceScript : MonoBehaviour {
 			countDown.text = "GO!!!";
 			for (int i =0;i<cars.Length;i++)
 			{				
-				cars[i].gameObject.rigidbody.isKinematic = false;
+				cars[i].rigidbody.isKinematic = false;
 			}			
 		}
 		
@@ -197,7 +197,7 @@ public class playerPlaceScript : MonoBehaviour {
 		if(isGameOver==false)
 		{
 			//recepción para saber que sé murió			
-			if(cars[humanCar].gameObject.GetComponent<CarControl>().isAlife == false)			
+			if(cars[humanCar].GetComponent<CarControl>().isAlife == false)			
 			{
 				// Death ends the race with no money or progress, but on the same frame the lap
 				// check below can still pay out.
