@@ -105,7 +105,6 @@ public class CarControl : MonoBehaviour {
 		public GUISkin mySkin;
 		public int width;
 		public int height;
-		private float startHitPoints;
 		private float nitroLevel;
 		private float damageLevel;
 		private float hpLevel;
@@ -123,7 +122,6 @@ public class CarControl : MonoBehaviour {
 			damageLevel = PlayerPrefs.GetFloat ("Damag_" + PlayerPrefs.GetInt ("carIndex"));
 			gas = PlayerPrefs.GetInt ("gas");
 			hitPoints = 1000f + hpLevel * 100f;
-			startHitPoints = hitPoints;
 			TextInfo.fontSize = Screen.width / 30;
 			
 
@@ -196,7 +194,7 @@ public class CarControl : MonoBehaviour {
 			// distance, e.g. lap 2, waypoint 3, 40 m left gives 20030000 - 40 = 20029960; this
 			// holds while a track has under 1000 waypoints and distances stay under 10000.
 			resultTelemetria = lap * 10000000 + currentWaypoint * 10000 - waypointDistance;
-			HealthBarLen = hitPoints / startHitPoints;
+			HealthBarLen = hitPoints / maxHitPoints;
 			if(hitPoints >= maxHitPoints){
 				hitPoints = maxHitPoints;
 			}
